@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+public class riptextraSc : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Time.timeScale persists across scene loads, so this resets it to normal speed.
+        Time.timeScale=1;
+    }
+
+    void Update()
+    {
+        
+    }
+}
