@@ -19,7 +19,7 @@ public class OpponentControl : MonoBehaviour
 
 	float maxSpeedInPracticeMode;
 	public float practiceModeSpeed;
-	float totalDistance ;
+	public float totalDistance ;
 	public GameObject swimSplashes;
 	public GameObject swimSplashes2;
 

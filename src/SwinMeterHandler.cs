@@ -27,13 +27,12 @@ public class SwinMeterHandler : MonoBehaviour {
 
             if (meterHandlerButton.GetComponent<UIinput>().pressing)
             {
-                // It rises 2 per frame up to 40, then 5 per frame up to 140, which carries it past
-                // the good zone edge at 50 in PlayerControl. At exactly 40 neither branch moves
-                // it.
+                // It rises 2 per frame up to 40, then 5 per frame from 40 up to 140, which carries
+                // it past the good zone edge at 50 in PlayerControl.
                 if (needle.transform.localPosition.x < 40)
                 {
                     needle.transform.Translate(2, 0, 0);
-                }else if (needle.transform.localPosition.x > 40)
+                }else if (needle.transform.localPosition.x >= 40)
                 {
                     if (needle.transform.localPosition.x < 140)
                     {

@@ -98,7 +98,8 @@ public class UIhandler : MonoBehaviour
 
     /// <summary>
     /// These static flags choose how Start restores the menu. Start resets fromNextButton,
-    /// fromCarrerNextButton, fromPracticeNextButton and fromLoadingScene after acting on them.
+    /// fromRestartButton, fromCarrerNextButton, fromPracticeNextButton and fromLoadingScene after
+    /// acting on them.
     /// </summary>
     public static bool fromNextButton;
 
@@ -169,7 +170,7 @@ public class UIhandler : MonoBehaviour
             {
                 mainPanel.SetActive(false);
                 modeSelectionPanel.SetActive(true);
-                fromRestartButton = true;
+                fromRestartButton = false;
                 nationality = "Germany";
 
                 nationalityGlow.SetActive(true);
