@@ -163,8 +163,11 @@ public static class Scenes
 		Swimmer player = Swim ("Player", pool, 0);
 		Player (player, meter);
 		Swimmer[] rivals = Enumerable.Range (1, 6).Select (i => Swim ("Opponent" + i, pool, i)).ToArray ();
+		// Rivals stop once past the level's distance, and places compare distances: at each level
+		// these speeds stop every rival beyond where a player at minSpeed first passes it.
+		float[] speeds = { 0.006f, 0.0062f, 0.0065f, 0.0066f, 0.0068f, 0.007f };
 		for (int i = 0; i < 6; i++)
-			Opponent (rivals [i], 0.006f + 0.0002f * i);
+			Opponent (rivals [i], speeds [i]);
 		career.player = player.root;
 		career.opponents = rivals.Select (r => r.root).ToArray ();
 		career.costumes = Skins ();
@@ -297,7 +300,7 @@ public static class Scenes
 	}
 
 	/// <summary>
-	/// In the good zone the player outswims every opponent; at the floor, every one.
+	/// In the good zone the player outswims every opponent; at the floor, every opponent outswims it.
 	/// </summary>
 	static PlayerControl Player (Swimmer s, SwinMeterHandler meter)
 	{
@@ -308,7 +311,7 @@ public static class Scenes
 		player.playerForward = s.forward;
 		player.playerBackward = s.backward;
 		player.maxSpeed = 0.008f;
-		player.minSpeed = 0.004f;
+		player.minSpeed = 0.005f;
 		player.diveSound = new AudioClip { name = "dive" };
 		player.diveBack = new AudioClip { name = "diveBack" };
 		player.swimAudioSource = Obj ("SwimSound", s.root, active: false);

@@ -13,7 +13,7 @@ public class RuleTests
 	public void CareerPlaceMovesOnePerOvertakeWithinOneToSeven ()
 	{
 		Start ();
-		Do ("LevelSelectionNextButton", "wait 0.1", "TapHereButton");
+		Do ("carrerButton", "LevelSelectionNextButton", "wait 0.1", "TapHereButton");
 		CarrerModeManager career = Get<CarrerModeManager> ("CarrerModeManager");
 		SwimingPositionManager player = career.player.GetComponent<SwimingPositionManager> ();
 		SwimingPositionManager[] rivals = career.opponents.Select (o => o.GetComponent<SwimingPositionManager> ()).ToArray ();
@@ -43,7 +43,7 @@ public class RuleTests
 			foreach (int place in new[] { needed, needed + 1 }) {
 				Start ();
 				PlayerPrefs.SetInt ("maxClearedLevel", 7);
-				Do ("LevelSelectionButton " + level, "LevelSelectionNextButton", "wait 0.1");
+				Do ("carrerButton", "LevelSelectionButton " + level, "LevelSelectionNextButton", "wait 0.1");
 				Assert.Equal (placeNeeded [level - 1], Get<Text> ("PlaceNeeded").text);
 				Do ("TapHereButton");
 				CarrerModeManager career = Get<CarrerModeManager> ("CarrerModeManager");
@@ -85,7 +85,7 @@ public class RuleTests
 		Start ();
 		Do ("touramentButton", "TournamentNextButton", "wait 1.1");
 		Transform player = GameObject.Find ("Player").transform, needle = GameObject.Find ("Needle").transform;
-		foreach ((float x, float speed) in new[] { (-40f, 0.004f), (-39f, 0.008f), (49f, 0.008f), (50f, 0.004f) }) {
+		foreach ((float x, float speed) in new[] { (-40f, 0.005f), (-39f, 0.008f), (49f, 0.008f), (50f, 0.005f) }) {
 			needle.localPosition = new Vector3 (x, 0, 0);
 			float z = player.position.z;
 			Frame ();
@@ -103,7 +103,7 @@ public class RuleTests
 		Do ("RestartButton", "wait 0.1");
 		Assert.True (Shown ("ModeSelectionPanel"));
 		Assert.False (Shown ("MainPanel"));
-		Do ("LevelSelectionNextButton", "wait 0.1", "HomeButton", "wait 0.1");
+		Do ("carrerButton", "LevelSelectionNextButton", "wait 0.1", "HomeButton", "wait 0.1");
 		Assert.True (Shown ("MainPanel"));
 	}
 
@@ -183,7 +183,7 @@ public class RuleTests
 	public void EscapePausesTheCareerRaceOnlyWhenNoPanelIsUp ()
 	{
 		Start ();
-		Do ("LevelSelectionNextButton", "wait 0.1", "key Escape");
+		Do ("carrerButton", "LevelSelectionNextButton", "wait 0.1", "key Escape");
 		Assert.False (Shown ("PausePanel"));
 		Do ("TapHereButton", "key Escape");
 		Assert.True (Shown ("PausePanel"));
