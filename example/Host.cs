@@ -13,13 +13,17 @@ public static class Host
 {
 	public static bool quit;
 
+	static Host ()
+	{
+		Application.quitting += () => quit = true;
+	}
+
 	/// <summary>
 	/// Puts the scenes in the build settings and starts at scene 0.
 	/// </summary>
 	public static void Start ()
 	{
 		quit = false;
-		Application.quitting += () => quit = true;
 		SceneManager.buildSettings = Scenes.buildSettings;
 		SceneManager.LoadScene (0);
 		Wait (2 * PlayerLoop.frameTime);
