@@ -641,6 +641,7 @@ public class UIhandler : MonoBehaviour
             nationalityPanel.SetActive(false);
             watchVideoPanel.SetActive(false);
             noVideoAvailblePanel.SetActive(false);
+            modeSelectionPanel.SetActive(true);
         }
 
         else if(tournamentPanel.activeInHierarchy && !nationalityPanel.activeInHierarchy)
@@ -1230,8 +1231,9 @@ public class UIhandler : MonoBehaviour
     }
 
     /// <summary>
-    /// Confirming the loss clears every saved winner back to "box" and every bracket sprite back to
-    /// the question mark. It then returns to team choice with Germany highlighted.
+    /// Confirming the loss restarts the stage at the quarterfinal and clears every saved winner back
+    /// to "box" and every bracket sprite back to the question mark. It then returns to team choice
+    /// with Germany chosen.
     /// </summary>
     public void ProgressLostYesButton()
     {
@@ -1241,12 +1243,14 @@ public class UIhandler : MonoBehaviour
         tournamentGlow.SetActive(false);
         nationalityGlow.SetActive(true);
         
+        nationality = "Germany";
         nationalityGlow.GetComponent<RectTransform>().transform.localPosition = nationalityButtons[0].GetComponent<RectTransform>().localPosition;
         nationalitySelected = 0;
         opponentNationalitySelected = 1;
         modeCam.SetActive(true);
         mainCamera.SetActive(false);
 
+        PlayerPrefs.SetString("tournament_Stage", "QuarterFinal");
          PlayerPrefs.SetString("QuarterFinal1_WinnerName", "box");
         PlayerPrefs.SetString("QuarterFinal2_WinnerName", "box");
         PlayerPrefs.SetString("QuarterFinal3_WinnerName", "box");

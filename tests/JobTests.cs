@@ -56,6 +56,9 @@ public class JobTests
 		Assert.True (Shown ("QuitPanel"));
 		Do ("NoButton");
 		Assert.False (Shown ("QuitPanel"));
+		Do ("PlayButton", "wait 4.1", "touramentButton", "ModeNextButton", "BackButton");
+		Assert.True (Shown ("ModeSelectionPanel"));
+		Do ("key Escape");
 		Assert.Contains ("OpenURL https://play.google.com/store/apps/dev", Output (() => Do ("MoreButton")));
 		Do ("key Escape", "YesButton");
 		Assert.True (Host.quit);
@@ -138,6 +141,8 @@ public class JobTests
 		Assert.True (Shown ("NationalityPanel"));
 		Assert.All (Menu.quaterfinalistTeams, t => Assert.Equal ("box", t.sprite.name));
 		Assert.Equal ("box", PlayerPrefs.GetString ("QuarterFinal1_WinnerName"));
+		Do ("nationalityNext", "TournamentNextButton", "wait 0.1");
+		Assert.Equal (200, Get<OpponentControl> ("Opponent").totalDistance);
 	}
 
 	[Fact]

@@ -134,6 +134,8 @@ public class RuleTests
 		Assert.Equal (800, Get<OpponentControl> ("Opponent").totalDistance);
 		Do ("NextButton", "wait 0.1");
 		Assert.Equal ("Final", PlayerPrefs.GetString ("tournament_Stage"));
+		Do ("key Escape", "ProgressLostYesButton", "nationalityNext");
+		Assert.Equal (At ("Round1 Germany"), At ("TournamentGlow"));
 	}
 
 	[Fact]
