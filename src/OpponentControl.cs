@@ -93,15 +93,15 @@ public class OpponentControl : MonoBehaviour
 					if (currentState == "Stopped") {
 					} else if (currentState == "Forward") {
 						if (UIhandler.modeSelected == "tournament") {
-							transform.Translate (0, 0, maxSpeed);
+							transform.Translate (0, 0, maxSpeed * 60 * Time.deltaTime);
 						} else {
-							transform.Translate (0, 0, maxSpeedInPracticeMode);
+							transform.Translate (0, 0, maxSpeedInPracticeMode * 60 * Time.deltaTime);
 						}
 					} else if (currentState == "Backward") {
 						if (UIhandler.modeSelected == "tournament") {
-							transform.Translate (0, 0, -maxSpeed);
+							transform.Translate (0, 0, -maxSpeed * 60 * Time.deltaTime);
 						} else {
-							transform.Translate (0, 0, -maxSpeedInPracticeMode);
+							transform.Translate (0, 0, -maxSpeedInPracticeMode * 60 * Time.deltaTime);
 						}
 					}
 				} else {
@@ -114,14 +114,17 @@ public class OpponentControl : MonoBehaviour
                     }
 
 				}
-			} else {
+			} else if (GetComponent<SwimingPositionManager>().totalDistanceCovered < totalDistance) {
 				if (currentState == "Stopped") {
 					print ("StopHonG");
 				} else if (currentState == "Forward") {
-					transform.Translate (0, 0, maxSpeedInPracticeMode);
+					transform.Translate (0, 0, maxSpeedInPracticeMode * 60 * Time.deltaTime);
 				} else if (currentState == "Backward") {
-					transform.Translate (0, 0, -maxSpeedInPracticeMode);
+					transform.Translate (0, 0, -maxSpeedInPracticeMode * 60 * Time.deltaTime);
 				}
+			} else if (finisLineCrossed == false) {
+				Invoke("PlayAnimation",2);
+				finisLineCrossed = true;
 			}
 		}
 	}

@@ -32,20 +32,20 @@ public class PlayerControl : MonoBehaviour
 
 	void Update ()
 	{
-		// Movement steps per frame, not per second, so speed depends on frame rate.
+		// Speeds are steps of a frame at 60 frames a second, scaled to this frame's time.
 		if (Time.timeScale != 0) {
 			if (currentState == "Forward") {
 				// The good zone is local x strictly between -40 and 50.
 				if (needle.transform.localPosition.x < 50 && needle.transform.localPosition.x > -40) {
-					transform.Translate (0, 0, maxSpeed);
+					transform.Translate (0, 0, maxSpeed * 60 * Time.deltaTime);
 				} else {
-					transform.Translate (0, 0, minSpeed);
+					transform.Translate (0, 0, minSpeed * 60 * Time.deltaTime);
 				}
 			} else if (currentState == "Backward") {
 				if (needle.transform.localPosition.x < 50 && needle.transform.localPosition.x > -40) {
-					transform.Translate (0, 0, -maxSpeed);
+					transform.Translate (0, 0, -maxSpeed * 60 * Time.deltaTime);
 				} else {
-					transform.Translate (0, 0, -minSpeed);
+					transform.Translate (0, 0, -minSpeed * 60 * Time.deltaTime);
 				}
 			}
 		}

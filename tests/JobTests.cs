@@ -186,6 +186,14 @@ public class JobTests
 		Assert.Equal (0, Time.timeScale);
 		Do ("NextButton", "wait 0.1");
 		Assert.True (Shown ("ModeSelectionPanel"));
+
+		// Left at the needle's floor, the player is still swimming when every rival has stopped.
+		Do ("ModeNextButton", "wait 30");
+		Transform[] rivals = Get<PracticeCharacterSelector> ("PracticeCharacterSelector").characters
+			.Where (s => s.GetComponent<OpponentControl> () != null).Select (s => s.transform).ToArray ();
+		float[] stopped = rivals.Select (r => r.position.z).ToArray ();
+		Do ("wait 1");
+		Assert.Equal (stopped, rivals.Select (r => r.position.z));
 	}
 
 	[Fact]

@@ -8,6 +8,11 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float timeScale = 1;
+
+		/// <summary>
+		/// The time of the frame now running, scaled by timeScale.
+		/// </summary>
+		public static float deltaTime => PlayerLoop.frameTime * timeScale;
 	}
 
 	public enum KeyCode
