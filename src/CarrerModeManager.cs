@@ -259,6 +259,7 @@ public class CarrerModeManager : MonoBehaviour
 				if (pausePanel.activeInHierarchy == true) {
 					pausePanel.SetActive (false);
 					Time.timeScale = 1;
+					AudioListener.volume = 1;
 				}
 			}
 		}

@@ -13,8 +13,8 @@ namespace AudienceNetwork.Utility
 
 		private static IAdUtilityBridge createInstance()
 		{
-			// Every platform except the macOS editor gets the Android bridge, including iOS.
-			if (UnityEngine.Application.platform != RuntimePlatform.OSXEditor)
+			// Only Android gets the Android bridge; every other platform gets this plain one.
+			if (UnityEngine.Application.platform == RuntimePlatform.Android)
 			{
 				return new AdUtilityBridgeAndroid();
 			}
