@@ -114,7 +114,7 @@ public static class Scenes
 		ui.dummy = dummy;
 		Cameras ();
 		Music ();
-		Obj ("riptextra", null).AddComponent<riptextraSc> ();
+		Obj ("TimeScaleReset", null).AddComponent<TimeScaleReset> ();
 	}
 
 	static void Practice ()
@@ -136,7 +136,7 @@ public static class Scenes
 		UIManager ui = Obj ("UIManager", null).AddComponent<UIManager> ();
 		ui.practiceEndPanel = Ui ("PracticeEndPanel", canvas, active: false);
 		Music ();
-		Obj ("riptextra", null).AddComponent<riptextraSc> ();
+		Obj ("TimeScaleReset", null).AddComponent<TimeScaleReset> ();
 	}
 
 	static void Career ()

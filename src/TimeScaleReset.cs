@@ -1,7 +1,7 @@
 using UnityEngine;
 
 
-public class riptextraSc : MonoBehaviour
+public class TimeScaleReset : MonoBehaviour
 {
     // Start is called before the first frame update
     void Start()
