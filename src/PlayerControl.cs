@@ -77,10 +77,9 @@ public class PlayerControl : MonoBehaviour
 					practiceModeCount = 1;
 				} else {
 					// Assumes an object named UIManager exists in the scene.
-					GameObject tempObj = GameObject.Find ("UIManager");
 					Time.timeScale = 0;
 					AudioListener.volume = 0;
-					tempObj.GetComponent<UIManager> ().practiceEndPanel.SetActive (true);
+					GameObject.Find ("UIManager").GetComponent<UIManager> ().practiceEndPanel.SetActive (true);
 				}
 			}
 
