@@ -187,7 +187,7 @@ public class OpponentControl : MonoBehaviour
 
     void PlayAnimation()
     {
-        gameObject.GetComponent<OpponentControl>().playerForward.GetComponent<Animation>().Play("Treading Water");
+        playerForward.GetComponent<Animation>().Play("Treading Water");
         swimSplashes.SetActive(false);
         swimSplashes2.SetActive(false);
     }
