@@ -524,9 +524,8 @@ public class UIhandler : MonoBehaviour
             {
                 modeSelectionPanel.SetActive(false);
                 mainPanel.SetActive(true);
-                modeSelected = null;
                 modeSelected = "practice";
-               modeGlow.GetComponent<RectTransform>().localPosition = modeSelectionButtons[0].transform.localPosition;;
+               modeGlow.GetComponent<RectTransform>().localPosition = modeSelectionButtons[0].transform.localPosition;
             }
             else if(levelSelectionPanel.activeInHierarchy)
             {
